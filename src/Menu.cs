@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks a menu of the canvas for MenuMenager.
+/// </summary>
+public class Menu : MonoBehaviour {
+}

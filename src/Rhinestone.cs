@@ -1,0 +1,6 @@
+public class Rhinestone : DressParts {
+
+	public Rhinestone () {
+		isDressPart = false;
+	}
+}

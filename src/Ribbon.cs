@@ -1,0 +1,6 @@
+public class Ribbon : DressParts {
+
+	public Ribbon () {
+		isDressPart = false;
+	}
+}

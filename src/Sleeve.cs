@@ -1,0 +1,2 @@
+public class Sleeve : DressParts {
+}
