@@ -63,7 +63,7 @@ public static class Commands
 
 	static Type FindType(string name)
 	{
-		return AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).First(t => t.Name == name);
+		return new[] { typeof(GlobalVariables).Assembly, typeof(GameObject).Assembly }.Concat(AppDomain.CurrentDomain.GetAssemblies()).SelectMany(a => a.GetTypes()).First(t => t.Name == name);
 	}
 
 	static GameObject Resolve(string path)
