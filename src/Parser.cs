@@ -152,6 +152,7 @@ public static class Parser {
 		using (StreamWriter writer = new StreamWriter (savePath)) {
 			new XmlSerializer (typeof(List<SavedPart>)).Serialize (writer, design);
 		}
+		UpadateSavedItems ();
 	}
 
 	/// <summary>
