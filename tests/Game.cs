@@ -9,11 +9,15 @@ using Xunit;
 /// <summary>Starts the game as the start does, in a data folder of its own, and runs commands.</summary>
 public static class Game
 {
+	public static StringWriter output;
+
 	public static void Start()
 	{
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString());
 		typeof(GlobalVariables).TypeInitializer.Invoke(null, null);
 		Facebook.Unity.FB.LogOut();
+		output = new StringWriter();
+		Console.SetOut(output);
 		Scene.Start();
 		Engine.Frame();
 	}
@@ -26,7 +30,27 @@ public static class Game
 	}
 
 	/// <summary>Runs the commands; returns what the last one printed.</summary>
-	public static string Run(params string[] lines) { return lines.Select(Commands.Run).LastOrDefault(); }
+	public static string Run(params string[] lines)
+	{
+		string last = null;
+		foreach (string line in lines) last = Commands.Run(line);
+		return last;
+	}
 
-	public static T Get<T>(string path, string component) { return GameObject.Find(path.Split('/')[0]).transform.Find(string.Join("/", path.Split('/').Skip(1))).GetComponent<T>(); }
+	/// <summary>Taps a category button of the design menu, which fills the 3D scroll.</summary>
+	public static void Category(string name) { Run("call Canvas/SelectModels/" + name + " Button OnPointerClick"); }
+
+	/// <summary>Taps the scroll's card Item_n.</summary>
+	public static void Pick(int n) { Run("call 3DScroll/ScrollHolder/Item_" + n + " ScrollItem OnScrollItemClick"); }
+
+	public static T Find<T>(string path)
+	{
+		string[] parts = path.Split('/');
+		GameObject go = GameObject.Find(parts[0]);
+		if (parts.Length > 1) go = go.transform.Find(string.Join("/", parts.Skip(1))).gameObject;
+		return typeof(T) == typeof(GameObject) ? (T)(object)go : go.GetComponent<T>();
+	}
+
+	public static ScrollItem Card(int n) { return Find<ScrollItem>("3DScroll/ScrollHolder/Item_" + n); }
+	public static Color Pixel(GameObject model) { return ((Texture2D)model.transform.Find("Model").GetComponent<MeshRenderer>().material.mainTexture).GetPixel(0, 0); }
 }
