@@ -10,11 +10,12 @@ using Xunit;
 public static class Game
 {
 	public static StringWriter output;
+	static readonly System.Collections.Generic.Dictionary<string, object> initial = typeof(GlobalVariables).GetFields().ToDictionary(f => f.Name, f => f.GetValue(null));
 
 	public static void Start()
 	{
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString());
-		typeof(GlobalVariables).TypeInitializer.Invoke(null, null);
+		foreach (var f in typeof(GlobalVariables).GetFields()) f.SetValue(null, initial[f.Name]);
 		Facebook.Unity.FB.LogOut();
 		output = new StringWriter();
 		Console.SetOut(output);
