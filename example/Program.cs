@@ -86,7 +86,6 @@ public static class Commands
 		if (type == typeof(Vector2)) return new Vector2(v[0], v[1]);
 		if (type == typeof(Vector3)) return new Vector3(v[0], v[1], v.Length > 2 ? v[2] : 0);
 		if (type == typeof(PointerEventData)) return new PointerEventData { delta = new Vector2(v[0], v.Length > 1 ? v[1] : 0) };
-		if (type.IsEnum) return Enum.Parse(type, text);
 		if (typeof(GameObject) == type) return Resolve(text);
 		if (typeof(Component).IsAssignableFrom(type)) return Resolve(text).GetComponent(type);
 		return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
@@ -134,10 +133,8 @@ public static class Commands
 
 	static string Set(string[] w)
 	{
-		string[] names = w[3].Split('.');
-		object target = names.Length == 1 ? Target(w[1], w[2]) : Get(new[] { "get", w[1], w[2], string.Join(".", names.Take(names.Length - 1)) });
-		Type type = target == null ? FindType(w[2]) : target.GetType();
-		Member(target, type, names.Last(), w[4], true);
+		object target = Target(w[1], w[2]);
+		Member(target, target == null ? FindType(w[2]) : target.GetType(), w[3], w[4], true);
 		return null;
 	}
 }
