@@ -68,6 +68,7 @@ public class FacebookManager : MonoBehaviour {
 	}
 
 	public void ShowFacebookLoginMessage() {
+		stopDailyAwards = true;
 		StartCoroutine ("ShowLogIn");
 	}
 	bool stopDailyAwards = true;

@@ -91,7 +91,7 @@ public class NativeAdTest : MonoBehaviour
 				t= t.Substring(0,20)+"...";
 			}
 
-            title.text=nativeAd.Title;
+            title.text=t;
             LogImpression();
 			callToAction.text = nativeAd.CallToAction;
 

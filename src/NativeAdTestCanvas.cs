@@ -49,9 +49,7 @@ public class NativeAdTestCanvas : MonoBehaviour
 
         // Setup waits until SetId has given an id and the object is active, then runs only once.
         if (!initalized) {
-            // placement_Id starts as null, and null is not equal to string.Empty, so this check
-            // passes even before SetId is called.
-            if (placement_Id != string.Empty && gameObject.activeSelf) {
+            if (!string.IsNullOrEmpty (placement_Id) && gameObject.activeSelf) {
                 initalized = true;
 
                 InitializeAD ();
@@ -124,7 +122,7 @@ public class NativeAdTestCanvas : MonoBehaviour
 				t= t.Substring(0,20)+"...";
 			}
               
-            title.text =nativeAd.Title;
+            title.text =t;
             callToAction.text = nativeAd.CallToAction;
 
             LogImpression ();

@@ -62,7 +62,7 @@ public class ScrollItem : MonoBehaviour
 			myCurrentCardNum = value;
 			index = -1;
 			int numOfList = 0;		
-			// The length comes from the plain lists, not the ones with native ads. When it is 0,
+			// The length comes from the list that PrepareThumb fills the card from. When it is 0,
 			// the card is left as it was and index stays -1.
 			numOfList = ReturnLengthOfList (GlobalVariables.partToRefresh);
 			if (numOfList != 0)
@@ -434,50 +434,51 @@ public class ScrollItem : MonoBehaviour
     public int ReturnLengthOfList(string typeOfDressPart)
 	{
 		int num = 0;
+		bool withNative = FacebookNativeManager.Instance != null && !FacebookNativeManager.Instance.IsEmptyPool ();
 		switch (typeOfDressPart) 
 		{
 		case "DressBelts":
-			num = GlobalVariables.listOfDressBelts.Count;
+			num = withNative ? GlobalVariables.listOfDressBeltsWithNative.Count : GlobalVariables.listOfDressBelts.Count;
 			break;
 		case "DressBottoms":
-			num = GlobalVariables.listOfDressBottoms.Count;
+			num = withNative ? GlobalVariables.listOfDressBottomsWithNative.Count : GlobalVariables.listOfDressBottoms.Count;
 			break;
 		case "DressTops":
-				num = GlobalVariables.listOfDressTops.Count;
+				num = withNative ? GlobalVariables.listOfDressTopsWithNative.Count : GlobalVariables.listOfDressTops.Count;
 			break;
 		case "DressRightSleeves":
-			num = GlobalVariables.dress.dressTop.listRightSleeves.Count;
+			num = withNative ? GlobalVariables.dress.dressTop.listRightSleevesWithNative.Count : GlobalVariables.dress.dressTop.listRightSleeves.Count;
 			break;
 		case "DressLeftSleeves":
-			num = GlobalVariables.dress.dressTop.listLeftSleeves.Count;
+			num = withNative ? GlobalVariables.dress.dressTop.listLeftSleevesWithNative.Count : GlobalVariables.dress.dressTop.listLeftSleeves.Count;
 			break;
 		case "Ribbons":
-			num = GlobalVariables.listOfRibbons.Count;
+			num = withNative ? GlobalVariables.listOfRibbonsWithNative.Count : GlobalVariables.listOfRibbons.Count;
 			break;
 		case "Rhinestones":
-			num = GlobalVariables.listOfRhinestones.Count;
+			num = withNative ? GlobalVariables.listOfRhinestonesWithNative.Count : GlobalVariables.listOfRhinestones.Count;
 			break;
 		case "RedColor":
 			if (GlobalVariables.currentAccessories != null && GlobalVariables.currentAccessories.isRhinestone)
 			{
-				num = GlobalVariables.listOfColorsForAccessories.Count;
+				num = withNative ? GlobalVariables.listOfColorsForAccessoriesWithNative.Count : GlobalVariables.listOfColorsForAccessories.Count;
 			}
 			else
 			{
-				num = GlobalVariables.listOfColors.Count;
+				num = withNative ? GlobalVariables.listOfColorsWithNative.Count : GlobalVariables.listOfColors.Count;
 			}
 			break;
 		case "GreenColor":
-			num = GlobalVariables.listOfColors.Count;
+			num = withNative ? GlobalVariables.listOfColorsWithNative.Count : GlobalVariables.listOfColors.Count;
 			break;
 		case "BlueColor":
-			num = GlobalVariables.listOfColors.Count;
+			num = withNative ? GlobalVariables.listOfColorsWithNative.Count : GlobalVariables.listOfColors.Count;
 			break;
 		case "Pattern":
-			num = GlobalVariables.listOfPatterns.Count;
+			num = withNative ? GlobalVariables.listOfPatternsWithNative.Count : GlobalVariables.listOfPatterns.Count;
 			break;
 		case "Detail":
-			num = GlobalVariables.listOfDetailMaps.Count;
+			num = withNative ? GlobalVariables.listOfDetailMapsWithNative.Count : GlobalVariables.listOfDetailMaps.Count;
 			break;
 		}
 		return num;
@@ -893,6 +894,7 @@ public class ScrollItem : MonoBehaviour
 
 	public void SetDressRightSleeve(Sleeve s)
 	{
+		s.LoadTextures_AO_N();
 		rightSleeve = s;
 		if (s == GlobalVariables.dress.sleeveRight)
 		{

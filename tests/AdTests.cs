@@ -31,7 +31,7 @@ public class AdTests
 		Assert.NotNull(ad);
 		Assert.True(ad.gameObject.activeSelf);
 		Assert.False(Slot().Find("ModelHolder").gameObject.activeSelf);
-		Assert.Equal("Ad for SCENE_NATIVE_PLACEMENT", ad.Find("Ad/Title").GetComponent<UnityEngine.UI.Text>().text);
+		Assert.Equal("Ad for SCENE_NATIVE_...", ad.Find("Ad/Title").GetComponent<UnityEngine.UI.Text>().text);
 		ClickAd(ad);
 		Game.Run("frames 1");
 		Assert.Null(AdIn(Game.Find<Transform>("FacebookNativeManager")));
@@ -48,6 +48,11 @@ public class AdTests
 		Assert.Equal(0, Game.Find<Transform>("Canvas/MainMenu/AdHolder").childCount);
 		Game.Run("wait 1.1");
 		Assert.Equal(1, Game.Find<Transform>("Canvas/MainMenu/AdHolder").childCount);
+		NativeAdTestCanvas early = ((GameObject)Object.Instantiate(Game.Find<MenuMenager>("ScriptsHolder").mainMenuPrefab)).GetComponent<NativeAdTestCanvas>();
+		Game.Run("frames 1");
+		early.SetId("EARLY");
+		Game.Run("frames 2");
+		Assert.Equal("Ad for EARLY", early.title.text);
 	}
 
 	[Fact]

@@ -22,6 +22,10 @@ public class ScrollTests
 		Assert.Equal("DressLeftSleeves", GlobalVariables.typeOfDressPart);
 		Assert.Equal(new Vector3(0, 270, 0), GameObject.Find("Dress").transform.localEulerAngles);
 		Assert.False(Shown(2));
+		Game.Category("DressRightSleeves");
+		Game.Category("DressLeftSleeves");
+		Game.Category("DressRightSleeves");
+		Assert.NotNull(Game.Card(1).transform.Find("ModelHolder/Model").GetComponent<MeshRenderer>().material.mainTexture);
 	}
 
 	[Fact]
@@ -31,22 +35,22 @@ public class ScrollTests
 		Game.Category("GreenColor");
 		ScrollMenager scroll = Game.Find<ScrollMenager>("3DScroll/ScrollHolder");
 		Assert.True(scroll.startStop);
-		Assert.Equal("3", Game.Run("get 3DScroll/ScrollHolder/Item_-2 ScrollItem index"));
+		Assert.Equal("4", Game.Run("get 3DScroll/ScrollHolder/Item_-2 ScrollItem index"));
 		Game.Run("call 3DScroll/ScrollHolder ScrollMenager OnBeginDrag");
-		Drag("-350,0");
-		Assert.Equal(3, Game.Card(0).MyCurrentCardNum);
-		Assert.Equal("3", Id(1));
+		Drag("-450,0");
+		Assert.Equal(4, Game.Card(0).MyCurrentCardNum);
+		Assert.Equal("4", Id(1));
 		Assert.True(scroll.endStop);
 		Assert.True(Shown(1));
 		Assert.False(Shown(2));
 		Drag("-300,0");
-		Assert.Equal(3, Game.Card(0).MyCurrentCardNum);
+		Assert.Equal(4, Game.Card(0).MyCurrentCardNum);
 		Drag("1000,0");
 		Assert.Equal(1, Game.Card(0).MyCurrentCardNum);
 		Game.Card(2).MyCurrentCardNum = 7;
-		Assert.Equal("2", Game.Run("get 3DScroll/ScrollHolder/Item_2 ScrollItem index"));
+		Assert.Equal("1", Game.Run("get 3DScroll/ScrollHolder/Item_2 ScrollItem index"));
 		Assert.False(Shown(2));
-		Game.Card(2).MyCurrentCardNum = -5;
+		Game.Card(2).MyCurrentCardNum = -6;
 		Assert.Equal("0", Game.Run("get 3DScroll/ScrollHolder/Item_2 ScrollItem index"));
 		Assert.True(scroll.startStop);
 	}
