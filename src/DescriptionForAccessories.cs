@@ -17,7 +17,7 @@ public class DescriptionForAccessories : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Instantiated per accessory so changes to this copy don't reach the shared
-		// "WrongPosition" asset; the blink material below is used as-is.
+		// "WrongPosition" asset, and destroyed with it; the blink material below is used as-is.
 		wrongPositionMaterial = Instantiate (GlobalVariables.materials ["WrongPosition"]) as Material;
 		wrongPositionMaterialForBlink = GlobalVariables.materials["WrongPosChangeColor"];
 		accessoriesMenagerScript = GameObject.Find("ScriptsHolder").GetComponent<AccessoriesMenager>();
@@ -26,6 +26,10 @@ public class DescriptionForAccessories : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
+	}
+
+	void OnDestroy () {
+		Destroy (wrongPositionMaterial);
 	}
 
 	void OnTriggerEnter(Collider other) {
