@@ -18,7 +18,7 @@ public class DescriptionForAccessories : MonoBehaviour {
 	void Start () {
 		// Instantiated per accessory so changes to this copy don't reach the shared
 		// "WrongPosition" asset, and destroyed with it; the blink material below is used as-is.
-		wrongPositionMaterial = Instantiate (GlobalVariables.materials ["WrongPosition"]) as Material;
+		wrongPositionMaterial = Instantiate (GlobalVariables.materials ["WrongPosition"]);
 		wrongPositionMaterialForBlink = GlobalVariables.materials["WrongPosChangeColor"];
 		accessoriesMenagerScript = GameObject.Find("ScriptsHolder").GetComponent<AccessoriesMenager>();
 	}

@@ -86,7 +86,7 @@ public class FacebookNativeManager : MonoBehaviour {
 		if (root != null && adPrefab != null && root.transform.childCount == 0) {
 			Debug.Log ("CreateAddInMenu");
 			GameObject go;
-			go = (GameObject)Instantiate (adPrefab);
+			go = Instantiate (adPrefab);
 			go.transform.SetParent(root);
 			go.GetComponent<NativeAdTestCanvas>().SetId(placement_Id);
 
@@ -118,7 +118,7 @@ public class FacebookNativeManager : MonoBehaviour {
 	}
 	  
 	void CreateNativeAd() {
-	    GameObject go = (GameObject)Instantiate (refToBtn);
+	    GameObject go = Instantiate (refToBtn);
 		go.name = "NATIVE_" + id;
 		go.transform.SetParent(this.transform);
 		NativeAdTest natAdScript = go.transform.GetChild(0).GetComponent<NativeAdTest>();

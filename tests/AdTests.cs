@@ -48,7 +48,7 @@ public class AdTests
 		Assert.Equal(0, Game.Find<Transform>("Canvas/MainMenu/AdHolder").childCount);
 		Game.Run("wait 1.1");
 		Assert.Equal(1, Game.Find<Transform>("Canvas/MainMenu/AdHolder").childCount);
-		NativeAdTestCanvas early = ((GameObject)Object.Instantiate(Game.Find<MenuMenager>("ScriptsHolder").mainMenuPrefab)).GetComponent<NativeAdTestCanvas>();
+		NativeAdTestCanvas early = Object.Instantiate(Game.Find<MenuMenager>("ScriptsHolder").mainMenuPrefab).GetComponent<NativeAdTestCanvas>();
 		Game.Run("frames 1");
 		early.SetId("EARLY");
 		Game.Run("frames 2");
