@@ -158,8 +158,6 @@ public class FacebookManager : MonoBehaviour {
 	public void UploadPhotoOnFacebook() {
 		Debug.Log ("UploadPhotoOnFacebook");
 
-		Image img =  GameObject.Find("Canvas").transform.Find("SharePicture").Find("Holder").Find("ImageForFaceTwitter").GetComponent<Image>();
-
 		Texture2D texture = GameObject.Find("ScriptsHolder").GetComponent<ModelMenager>().texForShareFace;
 
 		byte[] screenshot = texture.EncodeToPNG ();

@@ -300,9 +300,6 @@ public class ModelMenager : MonoBehaviour
     /// </summary>
     public void SetTextureToFaceInstagramHolders(bool isFaceHolder)
     {
-        int currWidth = Screen.width;
-        int currHeight = Screen.height;
-
         if (isFaceHolder)
         {
 
@@ -314,14 +311,7 @@ public class ModelMenager : MonoBehaviour
             {
                 Destroy(imageHolder.sprite);
             }
-            Sprite s = new Sprite();
-
-            int height2 = texForShareFace.height - (int)(texForShareFace.height * 0.4f);
-
-
-            int width2 = (currWidth - height2) / 2;
-
-            s = Sprite.Create(texForShareFace, new Rect(0, 0, texForShareFace.width, texForShareFace.height), new Vector2(0, 0));
+            Sprite s = Sprite.Create(texForShareFace, new Rect(0, 0, texForShareFace.width, texForShareFace.height), new Vector2(0, 0));
 
 
             imageHolder.sprite = s;
@@ -335,13 +325,7 @@ public class ModelMenager : MonoBehaviour
             {
                 Destroy(imageHolder.sprite);
             }
-            Sprite s = new Sprite();
-
-            int height2 = texForShareInstagram.height - (int)(texForShareInstagram.height * 0.4f);
-
-            int width2 = (currWidth - height2) / 2;
-
-            s = Sprite.Create(texForShareInstagram, new Rect(0, 0, texForShareInstagram.width, texForShareInstagram.height), new Vector2(0, 0));
+            Sprite s = Sprite.Create(texForShareInstagram, new Rect(0, 0, texForShareInstagram.width, texForShareInstagram.height), new Vector2(0, 0));
 
 
             imageHolder.sprite = s;
@@ -410,8 +394,6 @@ public class ModelMenager : MonoBehaviour
 
         if (isSquare)
         {
-            int height2 = (currHeight - currWidth) / 2;
-
             // Fraction of the screen height outside the square; on 1080 by 1920 it is 0.4375, so
             // the anchors run from 0.21875 to 0.78125.
             float paspartuHeight = (1 - ((float)currWidth / currHeight));

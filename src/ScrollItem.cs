@@ -39,7 +39,6 @@ public class ScrollItem : MonoBehaviour
 	{
 		menuMenagerScript = GameObject.Find ("ScriptsHolder").GetComponent<MenuMenager> ();
 		scrollMenagerSctipt = GameObject.Find ("3DScroll").transform.Find ("ScrollHolder").GetComponent<ScrollMenager> ();
-		GameObject go = GameObject.Find ("ScriptsHolder").gameObject;
 		accessoriesMenagerScript = GameObject.Find ("ScriptsHolder").GetComponent<AccessoriesMenager> ();
 		specColorToReset = Color.black;
 		smoothnessToReset = 0.5f;
