@@ -68,18 +68,18 @@ public class FacebookManager : MonoBehaviour {
 	}
 
 	public void ShowFacebookLoginMessage() {
-		stopDailyAwards = true;
+		waitToShowLogIn = true;
 		StartCoroutine ("ShowLogIn");
 	}
-	bool stopDailyAwards = true;
+	bool waitToShowLogIn = true;
 	IEnumerator ShowLogIn () {
 
-		while (stopDailyAwards) {
+		while (waitToShowLogIn) {
 
 			Menu currentMenu = GameObject.Find("ScriptsHolder").GetComponent<MenuMenager>().CurrentMenu;
 
 			if(currentMenu.name == "GameSettings" || currentMenu.name == "Load" || currentMenu.name == "TextShare" ||  currentMenu.name == "Alert" || currentMenu.name == "SharePicture" || currentMenu.name == "MainMenu" || GameObject.Find("ScriptsHolder").GetComponent<MaterialMenager>().listForGenerateTextures.Count > 0) {
-				stopDailyAwards = true;
+				waitToShowLogIn = true;
 			}else {
 				Invoke("SetStopDailyRewords", 0.2f);
 			}
@@ -90,7 +90,7 @@ public class FacebookManager : MonoBehaviour {
 
 	}
 	public void SetStopDailyRewords() {
-		stopDailyAwards = false;
+		waitToShowLogIn = false;
 	}
 	public void FacebookLogin()
 	{
