@@ -105,11 +105,11 @@ public class ScrollItem : MonoBehaviour
 					// Clearing first drops the textures and references of the previous entry.
 					// Without it, the click handler could see two parts set at once.
 					ClearScrollItem();
-					bool lockItems = false;
-					int id = PrepareThumb(out lockItems);
+					bool unlocked = false;
+					int id = PrepareThumb(out unlocked);
 					if (GlobalVariables.unlockAll)
 					{
-						lockItems = true;
+						unlocked = true;
 					}
 					// The card shows the entry id as text. A native slot still shows the id stored
 					// in its list entry.
@@ -124,7 +124,7 @@ public class ScrollItem : MonoBehaviour
 	/// id. The out value is the entry's unlocked flag. It stays false for native slots and for part
 	/// types the switch does not name.
 	/// </summary>
-	private int PrepareThumb(out bool lockItem)
+	private int PrepareThumb(out bool unlocked)
 	{
 		// Any ad object still parented from an earlier fill is hidden and handed back to the
 		// native ad manager. Only then is the slot refilled.
@@ -140,7 +140,7 @@ public class ScrollItem : MonoBehaviour
 
 		}
 
-		lockItem = false;
+		unlocked = false;
 		int id = -1;
 
         // The plain lists are used when there is no ad manager or its pool is empty. Otherwise the
@@ -153,38 +153,38 @@ public class ScrollItem : MonoBehaviour
                 case  "DressBelts":
                     id = GlobalVariables.listOfDressBelts [index].id;
                     SetDressBelt (GlobalVariables.listOfDressBelts [index]);
-                    lockItem = GlobalVariables.listOfDressBelts [index].unlocked;
+                    unlocked = GlobalVariables.listOfDressBelts [index].unlocked;
                     break;
                 case "DressBottoms":
                     id = GlobalVariables.listOfDressBottoms [index].id;
                     SetDressBottom (GlobalVariables.listOfDressBottoms [index]);
-                    lockItem = GlobalVariables.listOfDressBottoms [index].unlocked;
+                    unlocked = GlobalVariables.listOfDressBottoms [index].unlocked;
                     break;
                 case  "DressTops":
                     id = GlobalVariables.listOfDressTops [index].id;
                     SetDressTop (GlobalVariables.listOfDressTops [index]);
-                    lockItem = GlobalVariables.listOfDressTops [index].unlocked;
+                    unlocked = GlobalVariables.listOfDressTops [index].unlocked;
                     break;
                 case "DressRightSleeves":
                     id = GlobalVariables.dress.dressTop.listRightSleeves [index].id;
                     SetDressRightSleeve (GlobalVariables.dress.dressTop.listRightSleeves [index]);
-                    lockItem = GlobalVariables.dress.dressTop.listRightSleeves [index].unlocked;
+                    unlocked = GlobalVariables.dress.dressTop.listRightSleeves [index].unlocked;
                     break;
                 case "DressLeftSleeves":
                     id = GlobalVariables.dress.dressTop.listLeftSleeves [index].id;
                     SetDressLeftSleeve (GlobalVariables.dress.dressTop.listLeftSleeves [index]);
-                    lockItem = GlobalVariables.dress.dressTop.listLeftSleeves [index].unlocked;
+                    unlocked = GlobalVariables.dress.dressTop.listLeftSleeves [index].unlocked;
                     break;
                 case "Ribbons":
                     id = GlobalVariables.listOfRibbons [index].id;
                     SetRibbon (GlobalVariables.listOfRibbons [index]);
-                    lockItem = GlobalVariables.listOfRibbons [index].unlocked;
+                    unlocked = GlobalVariables.listOfRibbons [index].unlocked;
                 Debug.Log("Ribbons");
                     break;
                 case "Rhinestones":
                     id = GlobalVariables.listOfRhinestones [index].id;
                     SetRhinestone (GlobalVariables.listOfRhinestones [index]);
-                    lockItem = GlobalVariables.listOfRhinestones [index].unlocked;
+                    unlocked = GlobalVariables.listOfRhinestones [index].unlocked;
                     break;
                 case "RedColor":
                     // Red is the only channel with a separate palette for rhinestone accessories.
@@ -192,12 +192,12 @@ public class ScrollItem : MonoBehaviour
                     if (GlobalVariables.currentAccessories != null && GlobalVariables.currentAccessories.isRhinestone) {
                         id = GlobalVariables.listOfColorsForAccessories [index].id;
                         SetRedColor (GlobalVariables.listOfColorsForAccessories [index]);
-                        lockItem = GlobalVariables.listOfColorsForAccessories [index].unlocked;
+                        unlocked = GlobalVariables.listOfColorsForAccessories [index].unlocked;
 
                     } else {
                         id = GlobalVariables.listOfColors [index].id;
                         SetRedColor (GlobalVariables.listOfColors [index]);
-                        lockItem = GlobalVariables.listOfColors [index].unlocked;
+                        unlocked = GlobalVariables.listOfColors [index].unlocked;
 
                     }
 
@@ -205,22 +205,22 @@ public class ScrollItem : MonoBehaviour
                 case "GreenColor":
                     id = GlobalVariables.listOfColors [index].id;
                     SetGreenColor (GlobalVariables.listOfColors [index]);
-                    lockItem = GlobalVariables.listOfColors [index].unlocked;
+                    unlocked = GlobalVariables.listOfColors [index].unlocked;
                     break;
                 case "BlueColor":
                     id = GlobalVariables.listOfColors [index].id;
                     SetBlueColor (GlobalVariables.listOfColors [index]);
-                    lockItem = GlobalVariables.listOfColors [index].unlocked;
+                    unlocked = GlobalVariables.listOfColors [index].unlocked;
                     break;
                 case "Pattern":
                     id = GlobalVariables.listOfPatterns [index].id;
                     SetPattern (GlobalVariables.listOfPatterns [index]);
-                    lockItem = GlobalVariables.listOfPatterns [index].unlocked;
+                    unlocked = GlobalVariables.listOfPatterns [index].unlocked;
                     break;
                 case "Detail":
                     id = GlobalVariables.listOfDetailMaps [index].id;
                     SetDressMaterial (GlobalVariables.listOfDetailMaps [index]);
-                    lockItem = GlobalVariables.listOfDetailMaps [index].unlocked;
+                    unlocked = GlobalVariables.listOfDetailMaps [index].unlocked;
                     break;
             }
         }
@@ -236,7 +236,7 @@ public class ScrollItem : MonoBehaviour
                     {
                         SetNativeBtn(false);
                         SetDressBelt (GlobalVariables.listOfDressBeltsWithNative [index]);
-                        lockItem = GlobalVariables.listOfDressBeltsWithNative [index].unlocked;
+                        unlocked = GlobalVariables.listOfDressBeltsWithNative [index].unlocked;
 
                     }
                     break;
@@ -248,7 +248,7 @@ public class ScrollItem : MonoBehaviour
                     {
                         SetNativeBtn(false);
                         SetDressBottom (GlobalVariables.listOfDressBottomsWithNative [index]);
-                        lockItem = GlobalVariables.listOfDressBottomsWithNative [index].unlocked;
+                        unlocked = GlobalVariables.listOfDressBottomsWithNative [index].unlocked;
 
                     }
                     break;
@@ -260,7 +260,7 @@ public class ScrollItem : MonoBehaviour
                     {
                         SetNativeBtn(false);
                         SetDressTop (GlobalVariables.listOfDressTopsWithNative [index]);
-                        lockItem = GlobalVariables.listOfDressTopsWithNative [index].unlocked;
+                        unlocked = GlobalVariables.listOfDressTopsWithNative [index].unlocked;
 
                     }
 
@@ -273,7 +273,7 @@ public class ScrollItem : MonoBehaviour
                     {
                         SetNativeBtn(false);
                         SetDressRightSleeve (GlobalVariables.dress.dressTop.listRightSleevesWithNative [index]);
-                        lockItem = GlobalVariables.dress.dressTop.listRightSleevesWithNative [index].unlocked;
+                        unlocked = GlobalVariables.dress.dressTop.listRightSleevesWithNative [index].unlocked;
 
                     }
                     break;
@@ -285,7 +285,7 @@ public class ScrollItem : MonoBehaviour
                     {
                         SetNativeBtn(false);
                         SetDressLeftSleeve (GlobalVariables.dress.dressTop.listLeftSleevesWithNative [index]);
-                        lockItem = GlobalVariables.dress.dressTop.listLeftSleevesWithNative [index].unlocked;
+                        unlocked = GlobalVariables.dress.dressTop.listLeftSleevesWithNative [index].unlocked;
 
                     }
                     break;
@@ -297,7 +297,7 @@ public class ScrollItem : MonoBehaviour
                     {
                         SetNativeBtn(false);
                         SetRibbon (GlobalVariables.listOfRibbonsWithNative [index]);
-                        lockItem = GlobalVariables.listOfRibbonsWithNative [index].unlocked;
+                        unlocked = GlobalVariables.listOfRibbonsWithNative [index].unlocked;
 
                     }
                     break;
@@ -309,7 +309,7 @@ public class ScrollItem : MonoBehaviour
                     {
                         SetNativeBtn(false);
                         SetRhinestone (GlobalVariables.listOfRhinestonesWithNative [index]);
-                        lockItem = GlobalVariables.listOfRhinestonesWithNative [index].unlocked;
+                        unlocked = GlobalVariables.listOfRhinestonesWithNative [index].unlocked;
 
                     }
                     break;
@@ -322,7 +322,7 @@ public class ScrollItem : MonoBehaviour
                         {
                             SetNativeBtn(false);
                             SetRedColor (GlobalVariables.listOfColorsForAccessoriesWithNative [index]);
-                            lockItem = GlobalVariables.listOfColorsForAccessoriesWithNative [index].unlocked;
+                            unlocked = GlobalVariables.listOfColorsForAccessoriesWithNative [index].unlocked;
 
                         }
                     } else {
@@ -333,7 +333,7 @@ public class ScrollItem : MonoBehaviour
                         {
                             SetNativeBtn(false);
                             SetRedColor (GlobalVariables.listOfColorsWithNative [index]);
-                            lockItem = GlobalVariables.listOfColorsWithNative [index].unlocked;
+                            unlocked = GlobalVariables.listOfColorsWithNative [index].unlocked;
 
                         }
 
@@ -347,7 +347,7 @@ public class ScrollItem : MonoBehaviour
                     {
                         SetNativeBtn(false);
                         SetGreenColor (GlobalVariables.listOfColorsWithNative [index]);
-                        lockItem = GlobalVariables.listOfColorsWithNative [index].unlocked;
+                        unlocked = GlobalVariables.listOfColorsWithNative [index].unlocked;
 
                     }
                     break;
@@ -359,7 +359,7 @@ public class ScrollItem : MonoBehaviour
                     {
                         SetNativeBtn(false);
                         SetBlueColor(GlobalVariables.listOfColorsWithNative[index]);
-                        lockItem = GlobalVariables.listOfColorsWithNative[index].unlocked;
+                        unlocked = GlobalVariables.listOfColorsWithNative[index].unlocked;
 
                     }
                     break;
@@ -371,7 +371,7 @@ public class ScrollItem : MonoBehaviour
                     {
                         SetNativeBtn(false);
                         SetPattern (GlobalVariables.listOfPatternsWithNative [index]);
-                        lockItem = GlobalVariables.listOfPatternsWithNative [index].unlocked;
+                        unlocked = GlobalVariables.listOfPatternsWithNative [index].unlocked;
 
                     }
                     break;
@@ -383,7 +383,7 @@ public class ScrollItem : MonoBehaviour
                     {
                         SetNativeBtn(false);
                         SetDressMaterial (GlobalVariables.listOfDetailMapsWithNative [index]);
-                        lockItem = GlobalVariables.listOfDetailMapsWithNative [index].unlocked;
+                        unlocked = GlobalVariables.listOfDetailMapsWithNative [index].unlocked;
 
                     }
                     break;
@@ -584,10 +584,10 @@ public class ScrollItem : MonoBehaviour
 	/// The first flag shows or hides the model renderer and background. The second flag controls
 	/// the lock overlay on its own.
 	/// </summary>
-	public void HideScrollItem(bool hide, bool showHideLock)
+	public void HideScrollItem(bool show, bool showHideLock)
 	{
-		transform.Find("ModelHolder").Find("Model").GetComponent<MeshRenderer>().enabled = hide;
-		transform.Find("Background").gameObject.SetActive(hide);
+		transform.Find("ModelHolder").Find("Model").GetComponent<MeshRenderer>().enabled = show;
+		transform.Find("Background").gameObject.SetActive(show);
 		transform.Find("Lock").gameObject.SetActive(showHideLock);
 	}
 
